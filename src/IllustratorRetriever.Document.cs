@@ -7,7 +7,7 @@ namespace Plugins.Illustrator
     public partial class IllustratorRetriever
     {
         /// <summary>
-        /// Returns null while the editor is busy; any other failure goes on to the host.
+        /// Returns null while the editor is not running; any other failure goes on to the host.
         /// </summary>
         protected override DocumentInfo? RetrieveDocument(ApplicationInfo application)
         {

@@ -8,11 +8,17 @@ namespace Finkit.ManicTime.Common.Win32.COM
     public static class MarshalEx
     {
         /// <summary>
+        /// The ProgID that the last call asked for.
+        /// </summary>
+        public static string? LastProgId { get; private set; }
+
+        /// <summary>
         /// This machine has no COM, so no program is ever registered under a ProgID: fails with
         /// MK_E_UNAVAILABLE, as the system does when none runs.
         /// </summary>
         public static object GetActiveObject(string progId)
         {
+            LastProgId = progId;
             throw new COMException(progId + " is not running.", unchecked((int)0x800401E3));
         }
     }

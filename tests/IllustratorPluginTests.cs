@@ -1,5 +1,5 @@
 using System;
-using System.Runtime.InteropServices;
+using Finkit.ManicTime.Common.Win32.COM;
 using ManicTime.Client.Tracker.EventTracking.Publishers.ApplicationTracking;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -42,8 +42,8 @@ namespace Plugins.Illustrator.Tests
             var application = new ApplicationInfo { ProcessName = "Illustrator", ProductMajorPart = majorVersion };
             var retriever = BuildHost().GetRequiredService<IDocumentRetreiver>();
 
-            var exception = Assert.Throws<COMException>(() => retriever.GetDocumentInfo(application));
-            Assert.StartsWith(progId + " ", exception.Message);
+            Assert.Null(retriever.GetDocumentInfo(application));
+            Assert.Equal(progId, MarshalEx.LastProgId);
         }
     }
 }
