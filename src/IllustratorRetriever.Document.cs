@@ -13,7 +13,7 @@ namespace Plugins.Illustrator
         {
             try
             {
-                return RetrieveDocumentFor2026(application);
+                return RetrieveActiveDocument(application);
             }
             catch (Exception ex)
             {
