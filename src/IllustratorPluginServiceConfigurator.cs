@@ -1,6 +1,4 @@
 using Microsoft.Extensions.DependencyInjection;
-using Plugins.Illustrator;
-
 
 namespace Plugins.Illustrator
 {
